@@ -4333,7 +4333,8 @@ namespace N14
             }
             // The staging fields are cleared here, before validation, so a refused move never
             // carries into the next edit.
-            this.ToKyoten = this.ToGundan = null;
+            this.ToKyoten = null;
+            this.ToGundan = null;
             this.IsEditGundan = this.IsEditKyoten = false;
             #endregion // 編集された所属先を取得
 

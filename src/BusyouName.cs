@@ -243,17 +243,17 @@ namespace N14
         /// <summary>
         /// address of the officer name list
         /// </summary>
-        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].BeginAddres; } }
+        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].BeginAddres; } }
 
         /// <summary>
         /// The number of officer names
         /// </summary>
-        public static int Count { get { return Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].Count; } }
+        public static int Count { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].Count; } }
 
         /// <summary>
         /// Officer data size
         /// </summary>
-        public static int Size { get { return Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].Size; } }
+        public static int Size { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].Size; } }
 
         /// <summary>
         /// Manage the list of officer names

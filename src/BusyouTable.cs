@@ -20,17 +20,17 @@ namespace N14
         /// <summary>
         /// address of the officer list
         /// </summary>
-        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].BeginAddres; } }
+        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].BeginAddres; } }
 
         /// <summary>
         /// number of officers
         /// </summary>
-        public static int Count { get { return Reference.IndexAddressTbl == null ? 0 : Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].Count; } }
+        public static int Count { get { return Reference.IndexAddressTbl == null ? 0 : Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].Count; } }
 
         /// <summary>
         /// officer data size
         /// </summary>
-        public static int Size { get { return Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].Size; } }
+        public static int Size { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].Size; } }
 
         /// <summary>
         /// officer data (e.g，ID，name，information)
@@ -262,7 +262,7 @@ namespace N14
         /// </summary>
         private void SetDataArray(ref List<Busyou> list, int i)
         {
-            Busyou b = new Busyou(Reference.IndexAddressTbl[(int)ReferenceData.Category.BUSYOU].
+            Busyou b = new Busyou(Reference.IndexAddressTbl[(int)IndexAddressTable.Index.BUSYOU].
                 FirstDataAddress + Size * i,
                 i);
             if (b.MibunID != -1)   // 実在武将のみ

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using Tool;
-using N14Tool;
+using static N14.N14Tool;
 
 namespace N14
 {

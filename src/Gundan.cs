@@ -15,7 +15,7 @@ namespace N14
     using System.Text;
 
     using N14.Browse;
-    using N14Tool;
+    using static N14Tool;
     using Tool;
 
     public class Gundan : INotifyPropertyChanged

@@ -34,7 +34,7 @@ namespace N14
                 // IndexTableAddress, Count and Size all read the same GundanTableDataStart index
                 // entry, so they stay consistent with each other and with the addresses
                 // SetDataArray computes.
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.GundanTableDataStart].BeginAddres;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.GUNDAN].BeginAddres;
             }
         }
 
@@ -45,7 +45,7 @@ namespace N14
         {
             get
             {
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.GundanTableDataStart].Count;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.GUNDAN].Count;
             }
         }
 
@@ -56,7 +56,7 @@ namespace N14
         {
             get
             {
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.GundanTableDataStart].Size;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.GUNDAN].Size;
             }
         }
 
@@ -299,7 +299,7 @@ namespace N14
         private void SetDataArray(ref List<Gundan> list, int i)
         {
             // 軍団テーブルデータの先頭アドレス
-            int firstAddress = Reference.IndexAddressTbl[(int)GameMasterDataType.GundanTableDataStart].FirstDataAddress + (GundanTable.Size * i);
+            int firstAddress = Reference.IndexAddressTbl[(int)IndexAddressTable.Index.GUNDAN].FirstDataAddress + (GundanTable.Size * i);
 
             // 軍団テーブルデータ
             Gundan data = new Gundan(firstAddress, i);

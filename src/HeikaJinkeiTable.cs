@@ -28,7 +28,7 @@ namespace N14
             {
                 // IndexTableAddress, Count and Size all come from the BukaTableDataStart index
                 // entry, and HeikaJinkei reads Size bytes per record.
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.BukaTableDataStart].BeginAddres;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HEIKA_JINKEI].BeginAddres;
             }
         }
 
@@ -39,7 +39,7 @@ namespace N14
         {
             get
             {
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.BukaTableDataStart].Count;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HEIKA_JINKEI].Count;
             }
         }
 
@@ -50,7 +50,7 @@ namespace N14
         {
             get
             {
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.BukaTableDataStart].Size;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HEIKA_JINKEI].Size;
             }
         }
 

@@ -31,7 +31,7 @@ namespace N14
             {
                 // IndexTableAddress, Count and Size all read the HoushinTableDataStart index
                 // entry, so that entry must be loaded before the table is built.
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.HoushinTableDataStart].BeginAddres;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HOUSHIN].BeginAddres;
             }
         }
 
@@ -43,7 +43,7 @@ namespace N14
         {
             get
             {
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.HoushinTableDataStart].Count;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HOUSHIN].Count;
             }
         }
 
@@ -54,7 +54,7 @@ namespace N14
         {
             get
             {
-                return Reference.IndexAddressTbl[(int)GameMasterDataType.HoushinTableDataStart].Size;
+                return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HOUSHIN].Size;
             }
         }
 
@@ -207,7 +207,7 @@ namespace N14
         private void SetDataArray(ref List<Houshin> list, int i)
         {
             // 抱負テーブルデータの先頭アドレス
-            int firstAddress = Reference.IndexAddressTbl[(int)GameMasterDataType.HoushinTableDataStart].FirstDataAddress + (HoushinTable.Size * i);
+            int firstAddress = Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HOUSHIN].FirstDataAddress + (HoushinTable.Size * i);
 
             // 抱負テーブルデータ
             Houshin data = new Houshin(firstAddress, i);

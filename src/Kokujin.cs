@@ -15,7 +15,7 @@ using System;
 using System.ComponentModel;
 using System.Text;
 
-using N14Tool;
+using static N14.N14Tool;
 
 using Tool;
 

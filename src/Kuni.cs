@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.ComponentModel;
 using System.Windows;
-using N14Tool;
+using static N14.N14Tool;
 
 namespace N14
 {

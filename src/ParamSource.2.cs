@@ -7,7 +7,7 @@ namespace N14
     /// <summary>
     /// パラメータセットの保存
     /// </summary>
-    public class ParamSource
+    public partial class ParamSource
     {
         /// <summary>
         /// Every property is an unchecked auto-property, so Name and HelpText may be null and each

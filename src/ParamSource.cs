@@ -8,9 +8,10 @@ namespace N14
 {
     public partial class ParamSource
     {
-        public static ParamSource.ParamItem[] DataArray;
-        public static ParamSource.ParamItem[] DataArrayVer1004;
-        public static ParamSource.ParamItem[] DataArrayVer1005;
+        // パラメータの名称・説明・初期値はゲームのデータで、ここには無いので空で持つ（各パラメータは Param.SetData の N/A になる）
+        public static ParamSource.ParamItem[] DataArray = new ParamSource.ParamItem[0];
+        public static ParamSource.ParamItem[] DataArrayVer1004 = new ParamSource.ParamItem[0];
+        public static ParamSource.ParamItem[] DataArrayVer1005 = new ParamSource.ParamItem[0];
 
         public static ParamSource.ParamItem GetDataByIDinMemory(int id)
         {

@@ -20,9 +20,9 @@ namespace N14
     public class SenpouTable
     {
         #region プロパティ
-        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)TableType.SenpouTable].BeginAddres; } }
-        public static int Count { get { return Reference.IndexAddressTbl[(int)TableType.SenpouTable].Count; } }
-        public static int Size { get { return Reference.IndexAddressTbl[(int)TableType.SenpouTable].Size; } }
+        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.SENPOU].BeginAddres; } }
+        public static int Count { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.SENPOU].Count; } }
+        public static int Size { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.SENPOU].Size; } }
 
         public Senpou[] DataArray { get; set; }
         public string[] NameArray { get; set; }
@@ -124,7 +124,7 @@ namespace N14
         {
             // Record i starts Size * i bytes after FirstDataAddress; for example, i = 2 gives
             // FirstDataAddress + 2 * Size.
-            int offset = Reference.IndexAddressTbl[(int)TableType.SenpouTable].FirstDataAddress + Size * i; // テーブルの開始アドレス
+            int offset = Reference.IndexAddressTbl[(int)IndexAddressTable.Index.SENPOU].FirstDataAddress + Size * i; // テーブルの開始アドレス
             Senpou Senpou = new Senpou(offset, i);
             // Attaches the static OnPropertyChanged handler, which has an empty body.
             Senpou.PropertyChanged += Senpou.OnPropertyChanged;

@@ -13,7 +13,7 @@ using System.IO;
 
 namespace N14
 {
-	partial class ShisetsuTable
+	public partial class ShisetsuTable
 	{
 		public static int IndexTableAddress
 		{
@@ -31,7 +31,7 @@ namespace N14
 		}
 	}
 
-	partial class ShisetsuTable
+	public partial class ShisetsuTable
 	{
         /// <summary>
         /// Holds the records in ID order after construction, so each record's ID equals its index.
@@ -142,7 +142,7 @@ namespace N14
         }
     }
 
-	partial class ShisetsuTable
+	public partial class ShisetsuTable
 	{
 		public ShisetsuTable()
 		{

@@ -22,9 +22,9 @@ namespace N14
         /// These three values are read from the Tokusei entry of Reference.IndexAddressTbl on every
         /// access, not cached, so they reflect that table at the moment of the call.
         /// </summary>
-        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)Reference.TableName.Tokusei].BeginAddres; } }
-        public static int Count { get { return Reference.IndexAddressTbl[(int)Reference.TableName.Tokusei].Count; } }
-        public static int Size { get { return Reference.IndexAddressTbl[(int)Reference.TableName.Tokusei].Size; } }
+        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.TOKUSEI].BeginAddres; } }
+        public static int Count { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.TOKUSEI].Count; } }
+        public static int Size { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.TOKUSEI].Size; } }
 
         public Tokusei[] DataArray { get; set; }
         public string[] NameArray { get; set; }
@@ -165,7 +165,7 @@ namespace N14
         {
             // Record i starts at FirstDataAddress + Size * i; for example, with a Size of 0x20,
             // record 3 starts 0x60 bytes past the first.
-            var address = Reference.IndexAddressTbl[(int)Reference.TableName.Tokusei].FirstDataAddress + TokuseiTable.Size * i;
+            var address = Reference.IndexAddressTbl[(int)IndexAddressTable.Index.TOKUSEI].FirstDataAddress + TokuseiTable.Size * i;
             var data = new Tokusei(address, i);
             data.PropertyChanged += new PropertyChangedEventHandler(Tokusei.OnPropertyChanged);
 

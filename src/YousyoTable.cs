@@ -19,9 +19,9 @@ namespace N14
 {
     public class YousyoTable
     {
-        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)Reference.TableName.Yousyo].BeginAddres; } }
-        public static int Count { get { return Reference.IndexAddressTbl[(int)Reference.TableName.Yousyo].Count; } }
-        public static int Size { get { return Reference.IndexAddressTbl[(int)Reference.TableName.Yousyo].Size; } }
+        public static int IndexTableAddress { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.YOUSYO].BeginAddres; } }
+        public static int Count { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.YOUSYO].Count; } }
+        public static int Size { get { return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.YOUSYO].Size; } }
 
 
         public Yousyo[] DataArray { get; set; }
@@ -171,7 +171,7 @@ namespace N14
         {
             // Record i starts at FirstDataAddress + Size * i, the same layout the Tokusei table
             // uses.
-            var address = Reference.IndexAddressTbl[(int)Reference.TableName.Yousyo].FirstDataAddress + YousyoTable.Size * i;
+            var address = Reference.IndexAddressTbl[(int)IndexAddressTable.Index.YOUSYO].FirstDataAddress + YousyoTable.Size * i;
             var data = new Yousyo(address, i);
 
             // Records whose Int32_28 is 0 are dropped entirely, so DataArray can be shorter than

@@ -11,7 +11,7 @@ namespace N14
 {
     using System;
     using System.Linq;
-    using N14Tool;
+    using static N14Tool;
 
     /// <summary>
     /// Implements INotifyPropertyChanged so that bound controls refresh after each setter has

@@ -26,7 +26,8 @@ namespace N14.Browse
         {
             TEXT,
             COMBO,
-            CHECK
+            CHECK,
+            NUMBER
         }
 
     }

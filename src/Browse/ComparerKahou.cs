@@ -11,7 +11,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using JaldeLin;
 using System.Xml.Serialization;
 
 namespace N14.Browse

@@ -390,7 +390,7 @@ namespace N14.Browse
                     return;
 
                 _listCollectionViewParam = value;
-                ListCollectionViewArray[(int)Reference.DataName.パラメータ] = value;
+                ListCollectionViewArray[(int)Reference.DataName.Param] = value;
                 this.OnPropertyChanged("ListCollectionViewParam");
             }
         }

@@ -61,7 +61,7 @@ namespace N14.Browse
         public void MyTimerMethod(object o)
         {
             // Skips this tick when no process handle is obtained and tries again next period.
-            if (Process.Open() == System.IntPtr.Zero)
+            if (N14.Process.Open() == System.IntPtr.Zero)
             {
                 return;
             }

@@ -69,7 +69,7 @@ namespace N14.Browse
                         // Writes the stored policy address as four bytes at four bytes past the
                         // corps address, on every qualifying tick, whether or not the value
                         // changed.
-                        Debug.WriteProcessMemory(Process.Handle, hk.GundanAddress + 4, houshinAddressByte);
+                        Debug.WriteProcessMemory(N14.Process.Handle, hk.GundanAddress + 4, houshinAddressByte);
                     }
                 }
             }
