@@ -5003,7 +5003,7 @@ namespace N14
 
             this.KahouID = Reference.KahouTbl.GetIDByAddress(this.KahouAddress);
             // A KahouID of 0 or less leaves KahouName empty.
-            this.KahouName = (0 < this.KahouID) ? Reference.KahouTbl.NameArray[this.KahouID] : string.Empty;
+            this.KahouName = (0 < this.KahouID) ? Reference.KahouTbl[this.KahouAddress].ListName : string.Empty;
 
             // Each trait is two bits, four to a byte from 0x15C; for i = 5, j = 1 and k = 2 read
             // bits 2–3 of byte 0x15D. Only values equal to exactly 1 are counted in Tokuseisuu.

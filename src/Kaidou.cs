@@ -60,7 +60,7 @@ namespace N14
                 // buffer.
                 BitConverter.GetBytes(value).CopyTo(Buf, 0x04);
                 WriteData();
-                OnPropertyChanged("Int32_04");
+                OnPropertyChanged("PointX");
             }
         }
 
@@ -78,7 +78,7 @@ namespace N14
                 if (value == this.PointY) return;
                 BitConverter.GetBytes(value).CopyTo(Buf, 0x08);
                 WriteData();
-                OnPropertyChanged("Int32_08");
+                OnPropertyChanged("PointY");
             }
         }
 

@@ -79,7 +79,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("HeisuuNow");
+                OnPropertyChanged("Heisuu");
             }
         }
 
@@ -251,7 +251,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("SByte0D0");
+                OnPropertyChanged("Byte0D0");
             }
         }
 
@@ -308,7 +308,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("SByte0D8");
+                OnPropertyChanged("Byte0D8");
             }
         }
 
@@ -363,7 +363,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("SByte0E0");
+                OnPropertyChanged("Byte0E0");
             }
         }
 
@@ -418,7 +418,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("SByte0E8");
+                OnPropertyChanged("Byte0E8");
             }
         }
 
@@ -473,7 +473,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("SByte0F0");
+                OnPropertyChanged("Byte0F0");
             }
         }
 
@@ -528,7 +528,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("SByte0F8");
+                OnPropertyChanged("Byte0F8");
             }
         }
 
@@ -582,7 +582,7 @@ namespace N14
 
                 WriteData();
 
-                OnPropertyChanged("ShihaiSeiryokuAddress");
+                OnPropertyChanged("SyozokuSeiryokuAddress");
             }
         }
 
@@ -1227,7 +1227,7 @@ namespace N14
                 // process. This setter only converts the name.
                 SyozokuSeiryokuAddress = Reference.SeiryokuTbl.GetAddressByName(value);
 
-                OnPropertyChanged("ShihaiSeiryokuName");
+                OnPropertyChanged("SyozokuSeiryokuName");
             }
         }
 

@@ -19,7 +19,7 @@ namespace N14
     /// Every instance owns its own Buf and address, so two instances built for the same address
     /// hold separate snapshots; a write through one is not seen by the other until it is rebuilt.
     /// </summary>
-    public class SeichouType
+    public class SeichouType : INotifyPropertyChanged
     {
         #region プロパティ
 

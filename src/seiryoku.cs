@@ -814,27 +814,27 @@ namespace N14
         public int TousyuKetsuzokuID { get { return TousyuAddress == 0 ? -1 : Reference.BusyouTbl[TousyuAddress].KetsuzokuID; } }
 
         /// <summary>
-        /// Follows two links: the HahaAddress of the TousyuAddress record, then that record's
+        /// Follows two links: the YoufuAddress of the TousyuAddress record, then that record's
         /// KetsuzokuID. Either link being 0 yields -1.
         /// </summary>
         public int TousyuYoufuKetsuzokuID
         {
             get
             {
-                var youfu = TousyuAddress == 0 ? 0 : Reference.BusyouTbl[TousyuAddress].HahaAddress;
+                var youfu = TousyuAddress == 0 ? 0 : Reference.BusyouTbl[TousyuAddress].YoufuAddress;
                 return youfu == 0 ? -1 : Reference.BusyouTbl[youfu].KetsuzokuID;
             }
         }
 
         /// <summary>
-        /// Same two-step lookup as above, but through the YoufuAddress of the TousyuAddress record;
+        /// Same two-step lookup as above, but through the HaigusyaAddress of the TousyuAddress record;
         /// either link being 0 yields -1.
         /// </summary>
         public int TousyuHaigusyaKetsuzokuID
         {
             get
             {
-                var haigusya = TousyuAddress == 0 ? 0 : Reference.BusyouTbl[TousyuAddress].YoufuAddress;
+                var haigusya = TousyuAddress == 0 ? 0 : Reference.BusyouTbl[TousyuAddress].HaigusyaAddress;
                 return haigusya == 0 ? -1 : Reference.BusyouTbl[haigusya].KetsuzokuID;
             }
         }

@@ -43,7 +43,7 @@ namespace N14.Browse
             
             new ColumnSettingItem(){Property="Yomi", Header="読み", IsAscending=true},
 
-            new ColumnSettingItem(){Property="SyuruiSyousaiID", Header="i38", IsAscending=true}, 
+            new ColumnSettingItem(){Property="SyuruiSyousaiID", Header="i38", IsAscending=true, IsReadOnly=true}, 
             new ColumnSettingItem(){Property="SyuruiName", Header="種類", IsAscending=true, ColType = ColumnSettingItem.ColumnType.COMBO, ComboSource = Reference.KAHOU_SYURUI_NAME}, 
             new ColumnSettingItem(){Property="ToukyuuName", Header="等級", IsAscending=false, ColType = ColumnSettingItem.ColumnType.COMBO, ComboSource = Reference.KAHOU_TOUKYUU_NAME}, 
             new ColumnSettingItem(){Property="SanchiName", Header="産地", IsAscending=true, ColType = ColumnSettingItem.ColumnType.COMBO, ComboSource = Reference.KAHOU_SANCHI_NAME}, 
@@ -58,9 +58,9 @@ namespace N14.Browse
             new ColumnSettingItem(){Property="B6_44", Header="bit6 44 未使用?", IsAscending=false,  ColType = ColumnSettingItem.ColumnType.CHECK, Visibility=System.Windows.Visibility.Collapsed}, 
             new ColumnSettingItem(){Property="B7_44", Header="bit7 44 未使用?", IsAscending=false,  ColType = ColumnSettingItem.ColumnType.CHECK, Visibility=System.Windows.Visibility.Collapsed}, 
 
-            new ColumnSettingItem(){Property="Byte45", Header="bt45 未使用?", IsAscending=false, Visibility=System.Windows.Visibility.Collapsed}, 
-            new ColumnSettingItem(){Property="Byte46", Header="bt46 未使用?", IsAscending=false, Visibility=System.Windows.Visibility.Collapsed}, 
-            new ColumnSettingItem(){Property="Byte47", Header="bt47 未使用?", IsAscending=false, Visibility=System.Windows.Visibility.Collapsed}, 
+            new ColumnSettingItem(){Property="Byte45", Header="bt45 未使用?", IsAscending=false, IsReadOnly=true, Visibility=System.Windows.Visibility.Collapsed}, 
+            new ColumnSettingItem(){Property="Byte46", Header="bt46 未使用?", IsAscending=false, IsReadOnly=true, Visibility=System.Windows.Visibility.Collapsed}, 
+            new ColumnSettingItem(){Property="Byte47", Header="bt47 未使用?", IsAscending=false, IsReadOnly=true, Visibility=System.Windows.Visibility.Collapsed}, 
 
 
             new ColumnSettingItem(){Property="AddressHex", Header="アドレス", IsAscending=true, IsReadOnly=true},

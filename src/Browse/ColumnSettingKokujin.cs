@@ -135,8 +135,8 @@ namespace N14.Browse
             new ColumnSettingItem(){Property="StrPtr2_30C", Header="pt30Cリスト", IsAscending=false, IsReadOnly=true, Visibility=System.Windows.Visibility.Collapsed},
             new ColumnSettingItem(){Property="Ptr2_30CCount", Header="pt30C Count", IsAscending=false, IsReadOnly=true},
 
-            new ColumnSettingItem(){Property="StrPtr2_318_Kyoten", Header="pt318リスト", IsAscending=false},
-            new ColumnSettingItem(){Property="Ptr2_318_KyotenCount", Header="pt318 Count", IsAscending=false},
+            new ColumnSettingItem(){Property="StrPtr2_318_Kyoten", Header="pt318リスト", IsAscending=false, IsReadOnly=true},
+            new ColumnSettingItem(){Property="Ptr2_318_KyotenCount", Header="pt318 Count", IsAscending=false, IsReadOnly=true},
 
 
             new ColumnSettingItem(){Property="AddressHex", Header="アドレス", IsAscending=true, IsReadOnly=true},

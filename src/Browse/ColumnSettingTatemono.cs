@@ -79,7 +79,7 @@ namespace N14.Browse
 
 
 
-            new ColumnSettingItem(){Property="AddressHex", Header="アドレス", IsAscending=true},
+            new ColumnSettingItem(){Property="AddressHex", Header="アドレス", IsAscending=true, IsReadOnly=true},
 
         };
 

@@ -281,13 +281,13 @@ namespace N14.Browse
         }
         private int CompareTsuusyouYomi()
         {
-            if (!string.IsNullOrEmpty(X.Tsuusyou) || !string.IsNullOrEmpty(Y.Tsuusyou))
+            if (!string.IsNullOrEmpty(X.TsuusyouYomi) || !string.IsNullOrEmpty(Y.TsuusyouYomi))
             {
-                if (!string.IsNullOrEmpty(X.Tsuusyou))
+                if (!string.IsNullOrEmpty(X.TsuusyouYomi))
                 {
-                    if (!string.IsNullOrEmpty(Y.Tsuusyou))
+                    if (!string.IsNullOrEmpty(Y.TsuusyouYomi))
                     {
-                        return X.Tsuusyou.CompareTo(Y.Tsuusyou);
+                        return X.TsuusyouYomi.CompareTo(Y.TsuusyouYomi);
                     }
                     else
                     {

@@ -24,8 +24,7 @@ namespace N14.Browse {
 
 		public ComparerKukaku(SortHistory sortHistory) : base(sortHistory) {
 			// An entry's position is the column ID passed to CompareByColmunID, so this order must
-			// match the table's columns. Index 0 is CmpID2. Index 7 is Cmpsb136, placed before the
-			// b6/b7 flags rather than where its method sits. Index 34 is CmpAddressHex, giving 35
+			// match the table's columns. Index 0 is CmpID2. Index 34 is CmpAddressHex, giving 35
 			// columns, and a column ID outside 0 to 34 throws IndexOutOfRangeException.
 			this.CompareCallbackArray = new CompareCallback[] {
 				new CompareCallback(this.CmpID2)
@@ -35,7 +34,7 @@ namespace N14.Browse {
 				,new CompareCallback(this.CmpShisetsuName)
 				,new CompareCallback(this.CmpKensetsuchuuShisetsuName)
 				,new CompareCallback(this.CmpIsKensetsuKanou)
-				,new CompareCallback(this.Cmpsb136)
+				,new CompareCallback(this.Cmpsb01C)
 				,new CompareCallback(this.Cmpb6_13F)
 				,new CompareCallback(this.Cmpb7_13F)
 				,new CompareCallback(this.CmpKukakuBase)
@@ -58,8 +57,8 @@ namespace N14.Browse {
 				,new CompareCallback(this.CmpRinsetsu8)
 				,new CompareCallback(this.CmpRinsetsu9)
 				,new CompareCallback(this.CmpRinsetsu10)
-				,new CompareCallback(this.Cmpsb01C)
 				,new CompareCallback(this.Cmpbt01D)
+				,new CompareCallback(this.Cmpsb136)
 				,new CompareCallback(this.CmpPointX)
 				,new CompareCallback(this.CmpPointY)
 				,new CompareCallback(this.CmpAddressHex)

@@ -231,11 +231,11 @@ namespace N14.Browse
 
         private int ComparePtr_B0h()
         {
-            return X.Ptr_AC - Y.Ptr_AC;
+            return X.Ptr_B0 - Y.Ptr_B0;
         }
         private int ComparePtr_B4h()
         {
-            return X.Ptr_AC - Y.Ptr_AC;
+            return X.Ptr_B4 - Y.Ptr_B4;
         }
 
         /// <summary>

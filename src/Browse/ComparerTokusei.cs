@@ -30,8 +30,8 @@ namespace N14.Browse
         {
             // Entry order is the column order: CompareByColmunID indexes this array with the
             // column ID, so inserting or moving an entry shifts every later column onto the wrong
-            // rule. HelpText2 sits at index 2 before HelpText1 at 3, the AB to CA entries fill
-            // indices 10 to 41, and the address column is index 42.
+            // rule. HelpText2 sits at index 2 before HelpText1 at 3, the AA to CA entries fill
+            // indices 10 to 42, and the address column is index 43.
             this.CompareCallbackArray = new CompareCallback[]
             {
                 CompareID,
@@ -44,6 +44,7 @@ namespace N14.Browse
                 CompareHanTokuseiName,
                 CompareKeitouName,
                 CompareKakuName,
+                CompareSByte_AA,
                 CompareSByte_AB,
                 CompareSByte_AC,
                 CompareSByte_AD,
@@ -82,7 +83,7 @@ namespace N14.Browse
 
         /// <summary>
         /// X, Y and Direction are set first because the callback reads them. A column ID outside 0
-        /// to 42 throws IndexOutOfRangeException. An argument that is not a Tokusei becomes null
+        /// to 43 throws IndexOutOfRangeException. An argument that is not a Tokusei becomes null
         /// through as, and the callback then throws NullReferenceException on its first member
         /// access.
         /// </summary>
@@ -289,9 +290,13 @@ namespace N14.Browse
             return this.X.KakuID - this.Y.KakuID;
         }
         /// <summary>
-        /// Plain difference of the two values, negative when X's is smaller. Every column from AB
+        /// Plain difference of the two values, negative when X's is smaller. Every column from AA
         /// through CA follows this same pattern, with no blank handling.
         /// </summary>
+        private int CompareSByte_AA()
+        {
+            return X.SByte_AA - Y.SByte_AA;
+        }
         private int CompareSByte_AB()
         {
             return X.SByte_AB - Y.SByte_AB;

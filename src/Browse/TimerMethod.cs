@@ -37,6 +37,7 @@ namespace N14.Browse
             Reference.SeiryokuTbl = new SeiryokuTable();
             // Rebuilt before CheckData runs so the faction match uses current game state.
             Reference.GundanTbl = new GundanTable();
+            Reference.SeiryokuTbl.EditData();
 
             if (0 < Global.HoushinKoteiTbl.DataList.Count)
             {

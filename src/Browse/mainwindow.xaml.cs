@@ -411,6 +411,24 @@ namespace N14.Browse
 			item.Items.Add(subItem);
 			contextMenu.Items.Add(item);
 
+			item = new MenuItem(){Header = "選択拠点の直轄固定"};
+			subItem = new MenuItem(){Header = "ON",};
+			subItem.Click += new RoutedEventHandler(KyotenMenuItem3_Click);
+			item.Items.Add(subItem);
+			subItem = new MenuItem(){Header = "OFF",};
+			subItem.Click += new RoutedEventHandler(KyotenMenuItem3_Click);
+			item.Items.Add(subItem);
+			contextMenu.Items.Add(item);
+
+			item = new MenuItem(){Header = "選択拠点の配下固定"};
+			subItem = new MenuItem(){Header = "ON",};
+			subItem.Click += new RoutedEventHandler(KyotenMenuItem4_Click);
+			item.Items.Add(subItem);
+			subItem = new MenuItem(){Header = "OFF",};
+			subItem.Click += new RoutedEventHandler(KyotenMenuItem4_Click);
+			item.Items.Add(subItem);
+			contextMenu.Items.Add(item);
+
 			this.DataGridArray[1].ContextMenu = contextMenu;
 
 			// 軍団データグリッドのコンテキストメニュー
