@@ -42,8 +42,13 @@ namespace N14.Browse
                 return System.Windows.DependencyProperty.UnsetValue;
             }
 
-            // The incoming boolean is not read; the parameter alone decides the enum value written
-            // back.
+            // An unchecked button writes nothing back; a checked one writes the enum value named by
+            // the parameter.
+            if (!true.Equals(value))
+            {
+                return Binding.DoNothing;
+            }
+
             return Enum.Parse(targetType, parameterString);
         }
     }
