@@ -558,10 +558,9 @@ namespace N14.Browse
         /// </summary>
         public void Refresh()
         {
-            // 不明 matches no case in Refresh(tabName), so no filter is reassigned. The only
-            // possible effect is a status bar update, and only when its value equals
-            // Global.SelectedTabIndex.
-            this.Refresh(Reference.DataName.不明);
+            // Refreshes the tab at Global.SelectedTabIndex, reapplying its filter and updating
+            // the status bar.
+            this.Refresh((Reference.DataName)Global.SelectedTabIndex);
         }
 
         /// <summary>
