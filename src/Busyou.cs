@@ -2066,8 +2066,11 @@ namespace N14
                     {
                         kyoten.JousyuAddress = this.Address;
                         this.OnPropertyChanged("IsJousyu");
-                        jousyu.ChuuseiHoseiJousyu = 0;
-                        jousyu.OnPropertyChanged("IsJousyu");
+                        if (jousyu != null)
+                        {
+                            jousyu.ChuuseiHoseiJousyu = 0;
+                            jousyu.OnPropertyChanged("IsJousyu");
+                        }
                     }
 
                     // Moves trait slots 0x5A to 0x61 from the previous ruler to this officer. Slot
@@ -4639,7 +4642,7 @@ namespace N14
             // leaves the castle without a jousyu and skips the bonus.
             if (isThisJousyu)
             {
-                if (diffKyoten)
+                if (diffKyoten || newGundan == null && (int)Reference.MibunName.浪人 == this.MibunID)
                 {
                     if (!isDaimyou) this.ChuuseiHoseiJousyu = 0;
                     oldKyoten.JousyuAddress = oldIndexData.GetFirstIndexDataAddress();
@@ -4731,14 +4734,17 @@ namespace N14
                     newGundan.Ptr2_88_KyotenCount = oldIndexData.Count;
                     oldGundan.Ptr2_88_KyotenCount = newIndexData.Count;
 
-                    // Each entry of the old gundan's castle list whose DataAddress resolves in
-                    // BusyouTbl gets the old gundan; unresolved entries are skipped.
-                    foreach (N14Tool.IndexDataType2Pointer d in newIndexData.IndexDataList)
+                    // Each entry of the pulled castle's KoudouKanouBusyou list whose DataAddress
+                    // resolves in BusyouTbl gets the old gundan; unresolved entries are skipped.
+                    if (newKyoten.Ptr2_KoudouKanouBusyouData != null)
                     {
-                        Busyou busyou = Reference.BusyouTbl[d.DataAddress];
-                        if (busyou != null)
+                        foreach (N14Tool.IndexDataType2Pointer d in newKyoten.Ptr2_KoudouKanouBusyouData.IndexDataList)
                         {
-                            busyou.GundanAddress = oldGundanAddress;
+                            Busyou busyou = Reference.BusyouTbl[d.DataAddress];
+                            if (busyou != null)
+                            {
+                                busyou.GundanAddress = oldGundanAddress;
+                            }
                         }
                     }
                     // Units sortied from the castle, and the officers in each unit's 048 list,
