@@ -38,8 +38,8 @@ namespace N14
         public int MokuhyouAddress2 { get { return BitConverter.ToInt32(Buf, 12); } }//目標部隊
         public int MokuhyouTypeID2 { get { return BitConverter.ToInt32(Buf, 16); } }//目標部隊のテーブル番号
         /// <summary>
-        /// Unlike the other setters, this one writes only these four bytes at Address + 20 rather
-        /// than the whole record through WriteData. Buf is updated even when the process cannot be
+        /// Unlike the other setters, this one writes these four bytes at Address + 20 itself rather
+        /// than through WriteData. Buf is updated even when the process cannot be
         /// opened, but both notifications are raised only after a successful open.
         /// </summary>
         public int GundanAddress//所属軍団
@@ -53,6 +53,7 @@ namespace N14
                     if (Process.Open() != IntPtr.Zero)
                     {
                         Debug.WriteProcessMemory(Process.Handle, Address + 20, BitConverter.GetBytes(value));
+                        BitConverter.GetBytes(value).CopyTo(WrittenBuf, 20);
                         OnPropertyChanged("GundanAddress");
                         // GundanName is computed from GundanAddress and has no setter of its own.
                         // Without this second notification, a bound view would keep showing the
@@ -79,9 +80,8 @@ namespace N14
                     // negative values are stored as given.
                     if (HeisuuMax < value) value = HeisuuMax;
                     BitConverter.GetBytes(value).CopyTo(Buf, 24);
-                    // WriteData sends the entire cached Buf, not just these four bytes. Every
-                    // other field at Address is therefore overwritten with the values that were
-                    // read in SetData or edited here since.
+                    // WriteData sends only the bytes of Buf that differ from what was last read
+                    // or written, so other fields at Address keep their live values.
                     WriteData();
                     OnPropertyChanged("Heisuu");
                 }
@@ -196,7 +196,7 @@ namespace N14
 
         /// <summary>
         /// PointX at 96 (0x60) and PointY at 100 (0x64) have separate setters. Moving a unit on
-        /// both axes therefore means two full-record writes and two notifications.
+        /// both axes therefore means two writes and two notifications.
         /// </summary>
         public int PointX
         {
@@ -878,8 +878,8 @@ namespace N14
         }
         /// <summary>
         /// Byte128 to Byte12B cover the single bytes at 296 to 299 (0x128 to 0x12B). Their values
-        /// range from 0 to 255, and each setter changes one Buf entry before rewriting the whole
-        /// record.
+        /// range from 0 to 255, and each setter changes one Buf entry before writing the change
+        /// back.
         /// </summary>
         public byte Byte128
         {
@@ -1200,6 +1200,7 @@ namespace N14
         /// and its length decides how far ToString's last loop runs.
         /// </summary>
         private byte[] Buf { get; set; }
+        private byte[] WrittenBuf;
         #endregion
 
         //コンストラクタ
@@ -1217,6 +1218,7 @@ namespace N14
             // Buf must be filled first, because the four pointer properties used next decode it.
             // Unlike the IndexType2_* getters, these Create calls run whatever the counts are.
             Buf = Debug.ReadProcessMemory(Process.Handle, Address, ButaiTable.Size);
+            WrittenBuf = (byte[])Buf.Clone();
             BusyouAddressArray = N14Tool.IndexType2Pointer.Create(Ptr2_048_HenseiBusyou);
             Ptr_01CArray = N14Tool.IndexType2Pointer.Create(Ptr2_01C_Butai);
             Ptr_030Array = N14Tool.IndexType2Pointer.Create(Ptr2_030_Butai);
@@ -1251,7 +1253,18 @@ namespace N14
             // already changed Buf and still raises its notification, so the edited value then
             // exists only in Buf.
             if (Process.Open() != IntPtr.Zero)
-                Debug.WriteProcessMemory(Process.Handle, Address, Buf);
+            {
+                for (int i = 0; i < Buf.Length; i++)
+                {
+                    if (Buf[i] == WrittenBuf[i]) continue;
+                    int start = i;
+                    while (i < Buf.Length && Buf[i] != WrittenBuf[i]) i++;
+                    byte[] part = new byte[i - start];
+                    Array.Copy(Buf, start, part, 0, part.Length);
+                    Debug.WriteProcessMemory(Process.Handle, Address + start, part);
+                    Array.Copy(part, 0, WrittenBuf, start, part.Length);
+                }
+            }
         }
 
 
