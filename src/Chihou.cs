@@ -176,7 +176,7 @@ namespace N14
                     int addr = IndexDataArrayPtr_20[i].DataAddress;
                     str += (addr != 0 ? Reference.ChihouTbl[addr].Name : string.Empty) + ",";
                 }
-                str = str.Remove(str.Length - 1);
+                if (str.Length > 0) str = str.Remove(str.Length - 1);
                 return str;
             }
         }
