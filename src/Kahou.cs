@@ -324,7 +324,7 @@ namespace N14
 
                 // Links the new owner back to this record, so the item and the busyou record point
                 // at each other.
-                Reference.BusyouTbl[HoyuuBusyouAddress].KahouAddress = Address;
+                if (HoyuuBusyouAddress != 0) { Reference.BusyouTbl[HoyuuBusyouAddress].KahouAddress = Address; }
             }
         }
 
