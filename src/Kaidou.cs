@@ -521,8 +521,8 @@ namespace N14
             get
             {
                 // A zero address counts as sort key 0 rather than being looked up.
-                int sortIndex1 = YousyoAddress1 != 0 ? Reference.YousyoTbl[YousyoAddress1].SortIndex : 0;
-                int sortIndex2 = YousyoAddress2 != 0 ? Reference.YousyoTbl[YousyoAddress2].SortIndex : 0;
+                int sortIndex1 = YousyoAddress1 != 0 && Yousyo1 != null ? Yousyo1.SortIndex : 0;
+                int sortIndex2 = YousyoAddress2 != 0 && Yousyo2 != null ? Yousyo2.SortIndex : 0;
                 // Packs both keys into one integer, e.g. keys 5 and 3 give 5 × 65536 + 3 = 327683;
                 // this orders by the first key and then the second while sortIndex2 stays between
                 // 0 and 65535.
