@@ -684,11 +684,11 @@ namespace N14
                     }
                 }
                 // The bonus ranks of every district are rewritten, but those setters do not
-                // recompute maxima. Only this district's maxima are recomputed by the
-                // CheckMaxValue call that follows.
+                // recompute maxima, so each district's maxima are recomputed right after.
                 Kyoten.KukakuArray[i].KokudakaRankHosei = ud;
                 Kyoten.KukakuArray[i].SyougyouRankHosei = uc;
                 Kyoten.KukakuArray[i].HeisyaRankHosei = ue;
+                Kyoten.KukakuArray[i].CheckMaxValue();
             }
             CheckMaxValue();
         }
