@@ -754,10 +754,10 @@ namespace N14
 
       public Byte[] Buf { get; set; }
 
-      public int INT1 { get { return BitConverter.ToInt32( Buf, 0 ); } }
-      public int INT2 { get { return BitConverter.ToInt32( Buf, 4 ); } }
-      public int INT3 { get { return BitConverter.ToInt32( Buf, 8 ); } }
-      public int INT4 { get { return BitConverter.ToInt32( Buf, 12 ); } }
+      public int INT1 { get { return ( Buf == null ) ? 0 : BitConverter.ToInt32( Buf, 0 ); } }
+      public int INT2 { get { return ( Buf == null ) ? 0 : BitConverter.ToInt32( Buf, 4 ); } }
+      public int INT3 { get { return ( Buf == null ) ? 0 : BitConverter.ToInt32( Buf, 8 ); } }
+      public int INT4 { get { return ( Buf == null ) ? 0 : BitConverter.ToInt32( Buf, 12 ); } }
 
       public Index1( int address )
       {
