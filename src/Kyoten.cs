@@ -80,9 +80,12 @@ namespace N14
                 // Moves this record's address from the old Gundan's castle index list into the new
                 // one. Each list's new length is then copied into that Gundan's stored count, so
                 // list and count stay in step.
-                N14Tool.UpdateIndexData(Address, okiGundan.Ptr2_88_KyotenData, newGundan.Ptr2_88_KyotenData);
-                okiGundan.Ptr2_88_KyotenCount = okiGundan.Ptr2_88_KyotenData.Count;
-                newGundan.Ptr2_88_KyotenCount = newGundan.Ptr2_88_KyotenData.Count;
+                if (okiGundan != null && newGundan != null)
+                {
+                    N14Tool.UpdateIndexData(Address, okiGundan.Ptr2_88_KyotenData, newGundan.Ptr2_88_KyotenData);
+                    okiGundan.Ptr2_88_KyotenCount = okiGundan.Ptr2_88_KyotenData.Count;
+                    newGundan.Ptr2_88_KyotenCount = newGundan.Ptr2_88_KyotenData.Count;
+                }
                 BitConverter.GetBytes(value).CopyTo(Buf, 20);
                 // Memory is written only when Process.Open returns a non-zero handle; otherwise
                 // the setter stops here, after Buf was patched and before any notification.
@@ -885,11 +888,14 @@ namespace N14
             }
             Gundan okiGundan = GundanAddress != 0 ? Reference.GundanTbl[GundanAddress] : null;
             Gundan newGundan = newGundanAddress != 0 ? Reference.GundanTbl[newGundanAddress] : null;
-            // Same index-list move and count copy as in the GundanAddress setter; both Gundan
-            // records must be found for these lines to run.
-            N14Tool.UpdateIndexData(Address, okiGundan.Ptr2_88_KyotenData, newGundan.Ptr2_88_KyotenData);
-            okiGundan.Ptr2_88_KyotenCount = okiGundan.Ptr2_88_KyotenData.Count;
-            newGundan.Ptr2_88_KyotenCount = newGundan.Ptr2_88_KyotenData.Count;
+            // Same index-list move and count copy as in the GundanAddress setter, run only when
+            // both Gundan records are found.
+            if (okiGundan != null && newGundan != null)
+            {
+                N14Tool.UpdateIndexData(Address, okiGundan.Ptr2_88_KyotenData, newGundan.Ptr2_88_KyotenData);
+                okiGundan.Ptr2_88_KyotenCount = okiGundan.Ptr2_88_KyotenData.Count;
+                newGundan.Ptr2_88_KyotenCount = newGundan.Ptr2_88_KyotenData.Count;
+            }
             BitConverter.GetBytes(newGundanAddress).CopyTo(Buf, 20);
             if (Process.Open() == IntPtr.Zero) return;
             // Writes only the four bytes at Address + 20; the rest of the record in memory is left
