@@ -1547,6 +1547,9 @@ namespace N14
             // only Riten1 and the tab are added.
             rtn += Riten1 + (String.IsNullOrEmpty(Riten2) ? tab : @"\n" + Riten2 + tab);
             rtn += Ketten1 + (String.IsNullOrEmpty(Ketten2) ? tab : @"\n" + Ketten2 + tab);
+            rtn += Hiyou.ToString() + tab;
+            rtn += Souzouseilowerlimit.ToString() + tab;
+            rtn += SouzouseiUpperlimit.ToString() + tab;
             // Bytes 0x102 and 0x103 are printed as unsigned decimals. A zero becomes an empty cell
             // but still gets its tab, so the column count does not vary.
             for (int i = 0x102; i < 0x104; i++)
