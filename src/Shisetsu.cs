@@ -961,6 +961,9 @@ namespace N14
 			for (int i = 0xDC; i < 0xDE; i++)
 				Data += Buf[i].ToString("X2") + tab;
 			Data += Int16_DE + tab;
+			for (int i = 0xE0; i < 0xF0; i++)
+				Data += (i == 0xEB ? SByte_EB.ToString() : Buf[i].ToString()) + tab;
+			Data += Buf[0xF0].ToString("X2") + tab;
 			// The bits of byte 0xF0 are printed from bit 7 down to bit 0, each as an integer.
 			for (int i = 7; i >= 0; i--)
 				Data += MyBitConverter.ToInt32(Buf, 0xF0, i) + tab;
