@@ -92,7 +92,7 @@ namespace Tool {
 			for (int i = 0; i < (int)Math.Ceiling((double)(startBit + size) / 8); i++) {
 				// Bytes are joined low byte first, then masked and shifted down: byte B4 with
 				// startBit 2 and size 4 gives mask 0x3C, 0xB4 & 0x3C = 0x34, and 0x34 >> 2 = 13.
-				returnVal += (uint)(bytes[startByte + i] << 8 * i);
+				returnVal += (ulong)bytes[startByte + i] << 8 * i;
 			}
 
 			// 指定したビットだけ、取得する
@@ -133,7 +133,7 @@ namespace Tool {
 			setVal = setVal & checkBit;//ゴミ排除
 
 			for (int i = 0; i < (int)Math.Ceiling((double)(startBit + size) / 8); i++) {
-				returnVal += (uint)(bytes[startByte + i] << 8 * i);
+				returnVal += (ulong)bytes[startByte + i] << 8 * i;
 			}
 
 			// Clears the field, then ORs in the new bits: byte FF with value 5, startBit 1 and

@@ -27,6 +27,13 @@ namespace N14.Browse.Tests
             Assert.Equal(0x7, Tool.MyBitConverter.ToInt32(bytes, 1, 4, 4));
             Assert.Equal(1, Tool.MyBitConverter.ToInt32(bytes, 0, 6));
             Assert.Equal(0, Tool.MyBitConverter.ToInt32(bytes, 0, 5));
+
+            byte[] five = { 0x0A, 0x00, 0x00, 0x00, 0xF0 };
+
+            Tool.MyBitConverter.IntoBytes(0x12345678, five, 0, 4, 32);
+
+            Assert.Equal(new byte[] { 0x8A, 0x67, 0x45, 0x23, 0xF1 }, five);
+            Assert.Equal(0x12345678, Tool.MyBitConverter.ToInt32(five, 0, 4, 32));
         }
 
         [Fact]
