@@ -9,7 +9,6 @@ using System;
 using System.Text;
 using global::System.ComponentModel;
 using global::System.IO;
-using global::System.Text;
 using Tool;
 
 namespace N14

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Text;
 using global::System.ComponentModel;
 using global::System.IO;
-using global::System.Text;
 using global::System.Threading.Tasks;
 using Tool;
 
