@@ -4,7 +4,7 @@
  * keeps only records whose force address is nonzero and stores them in DataArray in ID order.
  * Every query is a linear scan of DataArray that matches on Address, so callers can turn a corps
  * pointer taken from other tables into a name, ID, force or flag. Count, Size and the first
- * record's address come from the GundanTableDataStart entry of Reference.IndexAddressTbl, so that
+ * record's address come from the GUNDAN entry of Reference.IndexAddressTbl, so that
  * index must be loaded before this table is built.
  */
 using System;
@@ -30,7 +30,7 @@ namespace N14
         {
             get
             {
-                // IndexTableAddress, Count and Size all read the same GundanTableDataStart index
+                // IndexTableAddress, Count and Size all read the same GUNDAN index
                 // entry, so they stay consistent with each other and with the addresses
                 // SetDataArray computes.
                 return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.GUNDAN].BeginAddres;

@@ -1,6 +1,6 @@
 /*
  * Builds the unit-formation table by following an array of record pointers in game memory. The
- * constructor reads Count 4-byte addresses starting at the BukaTableDataStart index entry's begin
+ * constructor reads Count 4-byte addresses starting at the HEIKA_JINKEI index entry's begin
  * address. It then creates one HeikaJinkei per address, with the slot number as its ID. Unlike the
  * stride-based tables, each record is reached through its own pointer, and no slot is filtered
  * out. DataArray stays private, so lookups by address and the text export are the only ways out.
@@ -25,7 +25,7 @@ namespace N14
         {
             get
             {
-                // IndexTableAddress, Count and Size all come from the BukaTableDataStart index
+                // IndexTableAddress, Count and Size all come from the HEIKA_JINKEI index
                 // entry, and HeikaJinkei reads Size bytes per record.
                 return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HEIKA_JINKEI].BeginAddres;
             }

@@ -1,6 +1,6 @@
 /*
  * Loads the policy table from game memory and offers lookups between record addresses, IDs and
- * names. Records lie at a fixed stride from the first data address of the HoushinTableDataStart
+ * names. Records lie at a fixed stride from the first data address of the HOUSHIN
  * index entry. All Count slots are kept, loaded in parallel or in sequence, and ordered by ID.
  * NameArray mirrors DataArray's names in the same order and adds one empty entry at the end.
  * GetNameByAddress and GetAddressByName treat that empty name and address 0 as "no policy".
@@ -28,7 +28,7 @@ namespace N14
         {
             get
             {
-                // IndexTableAddress, Count and Size all read the HoushinTableDataStart index
+                // IndexTableAddress, Count and Size all read the HOUSHIN index
                 // entry, so that entry must be loaded before the table is built.
                 return Reference.IndexAddressTbl[(int)IndexAddressTable.Index.HOUSHIN].BeginAddres;
             }
